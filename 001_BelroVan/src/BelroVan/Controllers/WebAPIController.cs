@@ -96,6 +96,7 @@ namespace BelroVan.Controllers
                         AttLog.DeviceLogId = drDevice["DeviceLogId"].ToString();
                         AttLog.DownloadDate = drDevice["DownloadDate"].ToString();
                         AttLog.DeviceId = drDevice["DeviceId"].ToString();
+                        AttLog.DeviceName = drDevice["DeviceName"].ToString();
                         AttLog.UserId = drDevice["UserId"].ToString();
                         AttLog.EmployeeName = drDevice["EmployeeName"].ToString();
                         AttLog.EmployeeCode = drDevice["EmployeeCode"].ToString();
@@ -208,6 +209,7 @@ namespace BelroVan.Controllers
                         AttLog.DeviceLogId = drDevice["DeviceLogId"].ToString();
                         AttLog.DownloadDate = drDevice["DownloadDate"].ToString();
                         AttLog.DeviceId = drDevice["DeviceId"].ToString();
+                        AttLog.DeviceName = drDevice["DeviceName"].ToString();
                         AttLog.UserId = drDevice["UserId"].ToString();
                         AttLog.EmployeeName = drDevice["EmployeeName"].ToString();
                         AttLog.EmployeeCode = drDevice["EmployeeCode"].ToString();

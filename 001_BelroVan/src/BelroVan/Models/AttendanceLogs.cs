@@ -48,9 +48,6 @@ namespace BelroVan.Models
         [DataMember(Order = 11, EmitDefaultValue = false)]
         public string AttDirection { get; set; }
 
-        /// <summary>
-        /// The mapping code never sets DeviceName, so it stays null.
-        /// </summary>
         [DataMember(Order = 12, EmitDefaultValue = false)]
         public string DeviceName { get; set; }
 
