@@ -1,11 +1,17 @@
 -- The device-log database that the attendance endpoints read. The device software adds one
--- punch table per month, DeviceLogs_<month>_<year> (see the README).
+-- punch table per month, DeviceLogs_<month>_<year> (see the README). The attendance app's
+-- procedures (002_Business/sql) sign employees in with EmployeeCode and UserPassword.
 CREATE TABLE [dbo].[Employees] (
     EmployeeId INT IDENTITY(1,1) PRIMARY KEY,
     EmployeeName NVARCHAR(100),
     EmployeeCode NVARCHAR(50),
     EmployeeCodeInDevice NVARCHAR(50),
-    Location NVARCHAR(100)
+    Location NVARCHAR(100),
+    CompanyID INT,
+    EmployeeRole NVARCHAR(50),
+    EmployeeImage NVARCHAR(200),
+    UserPassword NVARCHAR(100),
+    LocationID INT
 );
 GO
 CREATE TABLE [dbo].[Devices] (

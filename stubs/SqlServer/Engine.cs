@@ -47,7 +47,7 @@ namespace SqlServerStandIn
         public List<Result> RunBatch(string text)
         {
             var results = new List<Result>();
-            foreach (var batch in Regex.Split(text, @"^\s*GO\s*$", RegexOptions.Multiline | IC))
+            foreach (var batch in Regex.Split(StripComments(text), @"^\s*GO\s*$", RegexOptions.Multiline | IC))
             {
                 if (Regex.IsMatch(batch, @"^\s*CREATE\s+PROC", IC)) { results.Add(CreateProcedure(batch)); continue; }
                 results.AddRange(Execute(batch, new Dictionary<string, object>()));
@@ -236,6 +236,7 @@ namespace SqlServerStandIn
                 c = Regex.Replace(c, @"@@ROWCOUNT\b", "changes()", IC);
                 c = Regex.Replace(c, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", IC);
                 c = Regex.Replace(c, @"\bRAND\s*\(\s*\)", "(abs(random()) / 9223372036854775808.0)", IC);
+                c = Regex.Replace(c, @"\(\s*MAX\s*\)", "", IC);
                 c = Regex.Replace(c, @"\bISNULL\s*\(", "ifnull(", IC);
                 c = Regex.Replace(c, @"\bLEN\s*\(", "length(", IC);
                 c = Regex.Replace(c, @"\bINT\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)\s*(NOT\s+NULL\s+)?PRIMARY\s+KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", IC);
