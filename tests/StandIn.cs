@@ -34,15 +34,18 @@ namespace Tests
             process.StandardOutput.ReadLine();
         }
 
-        /// <summary>Runs a statement on the stand-in, as the device software or an admin would.</summary>
-        public void Sql(string sql, params object[] values)
+        /// <summary>
+        /// Runs a statement on the stand-in, as the device software or an admin would, and gives
+        /// the first cell it selects.
+        /// </summary>
+        public object Sql(string sql, params object[] values)
         {
             using (var cn = new SqlConnection(ConfigurationManager.ConnectionStrings["str"].ConnectionString))
             {
                 var cmd = new SqlCommand(sql, cn);
                 for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
                 cn.Open();
-                cmd.ExecuteNonQuery();
+                return cmd.ExecuteScalar();
             }
         }
 
