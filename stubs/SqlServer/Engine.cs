@@ -234,18 +234,17 @@ namespace SqlServerStandIn
                 c = c.Replace('[', '"').Replace(']', '"');
                 c = Regex.Replace(c, @"\bGETDATE\s*\(\s*\)", "(datetime('now','localtime'))", IC);
                 c = Regex.Replace(c, @"@@ROWCOUNT\b", "changes()", IC);
-                c = Regex.Replace(c, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", IC);
+                c = Regex.Replace(c, @"\bSCOPE_IDENTITY\s*\(\s*\)", "last_insert_rowid()", IC);
                 c = Regex.Replace(c, @"\bRAND\s*\(\s*\)", "(abs(random()) / 9223372036854775808.0)", IC);
                 c = Regex.Replace(c, @"\(\s*MAX\s*\)", "", IC);
                 c = Regex.Replace(c, @"\bISNULL\s*\(", "ifnull(", IC);
-                c = Regex.Replace(c, @"\bLEN\s*\(", "length(", IC);
                 c = Regex.Replace(c, @"\bINT\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)\s*(NOT\s+NULL\s+)?PRIMARY\s+KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", IC);
                 c = Regex.Replace(c, @"(?<!@)@(\w+)", m => "@" + m.Groups[1].Value.ToLowerInvariant());
                 parts[i] = c;
             }
             string sql = string.Concat(parts);
-            var top = Regex.Match(sql, @"^SELECT\s+(DISTINCT\s+)?TOP\s*\(?\s*(\d+|@\w+)\s*\)?\s", IC);
-            if (top.Success) sql = "SELECT " + top.Groups[1].Value + sql.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
+            var top = Regex.Match(sql, @"^SELECT\s+TOP\s+(\d+)\s", IC);
+            if (top.Success) sql = "SELECT " + sql.Substring(top.Length) + " LIMIT " + top.Groups[1].Value;
             sql = RewriteCalls(sql, "CONVERT", a => Convert(a[0], a[1], a.Count > 2 ? a[2].Trim() : null));
             sql = RewriteCalls(sql, "CAST", a =>
             {
@@ -254,10 +253,8 @@ namespace SqlServerStandIn
             });
             sql = RewriteCalls(sql, "DATEADD", a =>
             {
-                string unit = a[0].Trim().ToLowerInvariant();
-                unit = unit.StartsWith("m") && unit != "minute" && unit != "mi" ? "months" : unit.StartsWith("y") ? "years"
-                    : unit.StartsWith("h") ? "hours" : unit == "minute" || unit == "mi" ? "minutes" : "days";
-                return "datetime(" + a[2] + ", (" + a[1] + ") || ' " + unit + "')";
+                // day, month, year, hour or minute, as SQLite's modifiers name them
+                return "datetime(" + a[2] + ", (" + a[1] + ") || ' " + a[0].Trim().ToLowerInvariant() + "s')";
             });
             return sql;
         }
@@ -270,10 +267,7 @@ namespace SqlServerStandIn
             if (style == "106")
                 text = "(strftime('%d'," + expr + ") || ' ' || substr('JanFebMarAprMayJunJulAugSepOctNovDec', strftime('%m'," + expr + ") * 3 - 2, 3) || ' ' || strftime('%Y'," + expr + "))";
             else if (style == "108") text = "strftime('%H:%M:%S'," + expr + ")";
-            else if (style == "23") text = "date(" + expr + ")";
-            else if (style != null) text = "datetime(" + expr + ")";
             else if (type == "DATE") return "date(" + expr + ")";
-            else if (type == "DATETIME") return "datetime(" + expr + ")";
             else if (type == "TIME") return "time(" + expr + ")";
             else if (type.Contains("INT")) return "CAST(" + expr + " AS INTEGER)";
             else if (type.StartsWith("DECIMAL") || type.StartsWith("FLOAT")) return "CAST(" + expr + " AS REAL)";

@@ -254,8 +254,7 @@ namespace SqlServerStandIn
         }
 
         static string Text(object v) =>
-            v is DBNull ? "" : v is double f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture)
-            : v is byte[] b ? Convert.ToBase64String(b) : v.ToString();
+            v is DBNull ? "" : v is double f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : v.ToString();
     }
 
     class Writer
@@ -282,25 +281,18 @@ namespace SqlServerStandIn
         public string Chars(int n) { Pos += n * 2; return Encoding.Unicode.GetString(b, Pos - n * 2, n * 2); }
         byte[] Take(int n) { Pos += n; return b.Skip(Pos - n).Take(n).ToArray(); }
 
-        /// <summary>TYPE_INFO and value of an RPC parameter: strings, ints, bits, floats, datetimes.</summary>
+        /// <summary>TYPE_INFO and value of an RPC parameter: strings and ints.</summary>
         public object TypedValue()
         {
             byte type = Byte();
             switch (type)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6F:
+                case 0x26:
                     {
                         Byte();
                         int len = Byte();
                         if (len == 0) return DBNull.Value;
                         var v = Take(len);
-                        if (type == 0x6D) return len == 4 ? BitConverter.ToSingle(v, 0) : BitConverter.ToDouble(v, 0);
-                        if (type == 0x6F)
-                        {
-                            var d = len == 4 ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(v, 0)).AddMinutes(BitConverter.ToUInt16(v, 2))
-                                : new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(v, 0)).AddTicks((long)(BitConverter.ToUInt32(v, 4) * (TimeSpan.TicksPerSecond / 300.0)));
-                            return d.ToString("yyyy-MM-dd HH:mm:ss.fff");
-                        }
                         return len == 1 ? v[0] : len == 2 ? BitConverter.ToInt16(v, 0) : len == 4 ? BitConverter.ToInt32(v, 0) : (object)BitConverter.ToInt64(v, 0);
                     }
                 case 0xE7: case 0xEF: case 0xA7: case 0xAF:
