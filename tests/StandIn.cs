@@ -18,14 +18,14 @@ namespace Tests
     public class StandIn : IDisposable
     {
         readonly Process process;
+        readonly string db = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".db");
 
         public StandIn()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "BelroVan.sln"))) root = Path.GetDirectoryName(root);
-            string db = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".db");
-            var schemas = new[] { "001_BelroVan/sql", "002_Business/sql" }.Select(d => Path.Combine(root, d))
-                .Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.sql").OrderBy(f => f));
+            var schemas = new[] { "001_BelroVan/sql", "002_Business/sql" }
+                .SelectMany(d => Directory.GetFiles(Path.Combine(root, d), "*.sql").OrderBy(f => f));
             string port = new SqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["str"].ConnectionString).DataSource.Split(',')[1];
             var info = new ProcessStartInfo("dotnet", string.Join(" ", new[] { Path.Combine(root, "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll"), port, db }
                 .Concat(schemas).Select(a => "\"" + a + "\"")))
@@ -62,6 +62,8 @@ namespace Tests
         public void Dispose()
         {
             process.Kill();
+            process.WaitForExit();
+            File.Delete(db);
         }
     }
 
