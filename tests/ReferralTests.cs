@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Globalization;
 using Business;
 using Xunit;
 
@@ -8,7 +10,13 @@ namespace Tests
     [Collection("db")]
     public class ReferralTests
     {
+        readonly StandIn db;
         readonly BusinessLogic bl = new BusinessLogic();
+
+        public ReferralTests(StandIn db)
+        {
+            this.db = db;
+        }
 
         [Fact]
         public void ChildRechargeShowsInRechargesDoneAndTotalToBeClaimed()
@@ -20,8 +28,20 @@ namespace Tests
             DataRow recharge = bl.dbGetRechargesDoneByAdmin("7", admin).Rows[0];
             Assert.Equal("Monthly", recharge["RechargeTitle"]);
             Assert.Equal("Kid", recharge["username"]);
-            Assert.Equal(299, bl.dbGetTotalRechargeAmountTobeClaimed("7", admin).Rows[0]["TotalRechargeToBeClaimed"]);
+            Assert.Equal(299m, Convert.ToDecimal(bl.dbGetTotalRechargeAmountTobeClaimed("7", admin).Rows[0]["TotalRechargeToBeClaimed"], CultureInfo.InvariantCulture));
             Assert.NotEqual(System.DBNull.Value, bl.dbVerifyUserValidity(child).Rows[0]["RechargeExpiryDate"]);
+        }
+
+        [Fact]
+        public void ReferrerEarnsTheBenefitPercentageOfRechargesByAdminsWhoJoinedWithTheCode()
+        {
+            DataRow referrer = bl.dbSignUpNewAdminUser("8", "", "Asha", "9500000081", "pw").Rows[0];
+            string joined = bl.dbSaveNewAdminParent("8", referrer["AdminReffralCode"].ToString(), "Ravi", "9500000082", "", "").Rows[0]["UserId"].ToString();
+            string child = bl.dbSaveNewChildUnderAdminParent("8", joined, "Kid", "9500000083", "", "").Rows[0]["UserId"].ToString();
+            bl.dbSaveChildRechargeDetailsAndActivate("TXN-8", "8", child, joined, "499", "365", "Year");
+            db.Sql("INSERT INTO [mobileapp].[ReferralSettings] (CompanyId, TotalPointsPerUser, BenifitPercentage) VALUES (8, 5, 10)");
+            object earned = bl.dbGetAmountEarnedUsingReferralRecharge("8", referrer["UserId"].ToString()).Rows[0]["TotalAmountEarned"];
+            Assert.Equal(49.9m, Convert.ToDecimal(earned, CultureInfo.InvariantCulture));
         }
 
         [Fact]

@@ -238,6 +238,8 @@ namespace SqlServerStandIn
                 c = Regex.Replace(c, @"\bRAND\s*\(\s*\)", "(abs(random()) / 9223372036854775808.0)", IC);
                 c = Regex.Replace(c, @"\(\s*MAX\s*\)", "", IC);
                 c = Regex.Replace(c, @"\bISNULL\s*\(", "ifnull(", IC);
+                // SQLite's NUMERIC affinity would store 499.00 as the integer 499 and divide as integers.
+                c = Regex.Replace(c, @"\b(DECIMAL|NUMERIC)\s*\(\s*\d+\s*(,\s*\d+\s*)?\)", "REAL", IC);
                 c = Regex.Replace(c, @"\bINT\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)\s*(NOT\s+NULL\s+)?PRIMARY\s+KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", IC);
                 c = Regex.Replace(c, @"(?<!@)@(\w+)", m => "@" + m.Groups[1].Value.ToLowerInvariant());
                 parts[i] = c;
@@ -270,7 +272,7 @@ namespace SqlServerStandIn
             else if (type == "DATE") return "date(" + expr + ")";
             else if (type == "TIME") return "time(" + expr + ")";
             else if (type.Contains("INT")) return "CAST(" + expr + " AS INTEGER)";
-            else if (type.StartsWith("DECIMAL") || type.StartsWith("FLOAT")) return "CAST(" + expr + " AS REAL)";
+            else if (type.StartsWith("REAL") || type.StartsWith("FLOAT")) return "CAST(" + expr + " AS REAL)";
             else text = "CAST(" + expr + " AS TEXT)";
             return len.Success ? "substr(" + text + ", 1, " + len.Groups[1].Value + ")" : text;
         }
