@@ -1,6 +1,10 @@
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Json;
+using System.Text;
 using Business;
+using DataModel.DataContracts;
 using Xunit;
 
 namespace Tests
@@ -41,6 +45,10 @@ namespace Tests
             Assert.Equal(1, bl.IsDeviceRegistered("4", "40", "6A", "dev-40", "Galaxy"));
             Assert.Equal(1, bl.NotificationSetting("40", "dev-40", "Off"));
             Assert.Equal(0, bl.NotificationSetting("40", "dev-unknown", "Off"));
+
+            var reply = new MemoryStream();
+            new DataContractJsonSerializer(typeof(NotificationSetting)).WriteObject(reply, new NotificationSetting { Status = "Success" });
+            Assert.Equal("{\"Status\":\"Success\"}", Encoding.UTF8.GetString(reply.ToArray()));
         }
 
         [Fact]

@@ -129,13 +129,10 @@ namespace DataModel
     }
     namespace DataContracts
     {
-        /// <summary>
-        /// Status has no [DataMember], and the class is marked [DataContract], so Status is never
-        /// written or read. The type goes over the wire with no members.
-        /// </summary>
         [DataContract]
         public class NotificationSetting
         {
+            [DataMember]
             public string Status { get; set; }
         }
     }
@@ -804,11 +801,7 @@ namespace DataModel
     }
     namespace DataContracts
     {
-        /// <summary>
-        /// This class has no [DataContract] attribute, unlike every other type here. How
-        /// DataContractSerializer treats its [DataMember] markings therefore differs from the other
-        /// types, so check before relying on the Order or EmitDefaultValue settings below.
-        /// </summary>
+        [DataContract]
         public class UserDetailsAmple
         {
             [DataMember(EmitDefaultValue = false, Order = 0)]
