@@ -37,11 +37,12 @@ namespace BelroVan.Controllers
                 return GetAttendanceLogs(StartDate, EndDate);
             }
 
-            return null;
+            return Request.CreateResponse(HttpStatusCode.Unauthorized);
         }
 
         /// <summary>
-        /// Failures are caught and put in the msg header. The status code is 200 in every case.
+        /// Failures are caught and put in the msg header. A failure before any row is read answers
+        /// 500 with the error; every other reply is 200.
         /// </summary>
         private HttpResponseMessage GetAttendanceLogs(string StartDate, string EndDate)
         {
@@ -54,37 +55,42 @@ namespace BelroVan.Controllers
                 {
 
                     // DateTime.Parse uses the server's culture, and text it cannot read throws
-                    // before the query runs. Only StartDate chooses the table, so a range from
-                    // 2022-03-25 to 2022-04-05 reads DeviceLogs_3_2022 alone.
+                    // before the query runs. Each month from StartDate's to EndDate's has its own
+                    // table, so a range from 2022-03-25 to 2022-04-05 reads DeviceLogs_3_2022 and
+                    // then DeviceLogs_4_2022.
                     DateTime dt = DateTime.Parse(StartDate);
-                    string STableName = "DeviceLogs_" + dt.Month.ToString() + "_" + dt.Year.ToString();
-
-                    // Style 106 gives a date such as "01 Mar 2022", and VARCHAR(5) with style 108
-                    // keeps "hh:mm".
-                    string SQry = "select DL.DeviceLogId, DL.DownloadDate, DL.DeviceId, D.DeviceFName as DeviceName, " +
-                        "DL.UserId, E.EmployeeName,E.EmployeeCode, DL.LogDate, " +
-                        "convert(varchar, DL.LogDate, 106) as AttendanceDate, CONVERT(VARCHAR(5),DL.LogDate,108) as AttendanceTime,  " +
-                        "DL.Direction, DL.AttDirection, E.Location, D.SerialNumber, D.IpAddress from " + STableName + " DL " +
-                        "inner join Employees E on E.EmployeeCodeInDevice = DL.UserId " +
-                        "inner join Devices D on D.DeviceId = DL.DeviceId " +
-                        "where DL.LogDate between @StartDate and @EndDate " +
-                        "order by DL.DeviceLogId asc";
-
-                    SqlCommand cmd = new SqlCommand(SQry, cn);
-                    cmd.CommandType = CommandType.Text;
-
-                    // The dates are sent as the raw strings and SQL Server converts them. BETWEEN
-                    // includes both ends, so an EndDate of 2022-03-15 with no time stops at
-                    // midnight at the start of that day.
-                    cmd.Parameters.AddWithValue("@StartDate", StartDate);
-                    cmd.Parameters.AddWithValue("@EndDate", EndDate);
-
+                    DateTime dtEnd = DateTime.Parse(EndDate);
                     cn.Open();
-                    SqlDataAdapter da = new SqlDataAdapter();
-                    da.SelectCommand = cmd;
-                    // The connection is already open, so Fill leaves it open and the using block
-                    // closes it.
-                    da.Fill(dtDevice);
+                    for (dt = new DateTime(dt.Year, dt.Month, 1); dt <= dtEnd; dt = dt.AddMonths(1))
+                    {
+                        string STableName = "DeviceLogs_" + dt.Month.ToString() + "_" + dt.Year.ToString();
+
+                        // Style 106 gives a date such as "01 Mar 2022", and VARCHAR(5) with style 108
+                        // keeps "hh:mm".
+                        string SQry = "select DL.DeviceLogId, DL.DownloadDate, DL.DeviceId, D.DeviceFName as DeviceName, " +
+                            "DL.UserId, E.EmployeeName,E.EmployeeCode, DL.LogDate, " +
+                            "convert(varchar, DL.LogDate, 106) as AttendanceDate, CONVERT(VARCHAR(5),DL.LogDate,108) as AttendanceTime,  " +
+                            "DL.Direction, DL.AttDirection, E.Location, D.SerialNumber, D.IpAddress from " + STableName + " DL " +
+                            "inner join Employees E on E.EmployeeCodeInDevice = DL.UserId " +
+                            "inner join Devices D on D.DeviceId = DL.DeviceId " +
+                            "where DL.LogDate between @StartDate and @EndDate " +
+                            "order by DL.DeviceLogId asc";
+
+                        SqlCommand cmd = new SqlCommand(SQry, cn);
+                        cmd.CommandType = CommandType.Text;
+
+                        // The dates are sent as the raw strings and SQL Server converts them. BETWEEN
+                        // includes both ends, so an EndDate of 2022-03-15 with no time is taken to the
+                        // last moment of that day.
+                        cmd.Parameters.AddWithValue("@StartDate", StartDate);
+                        cmd.Parameters.AddWithValue("@EndDate", EndDate.Contains(":") ? EndDate : EndDate + " 23:59:59.997");
+
+                        SqlDataAdapter da = new SqlDataAdapter();
+                        da.SelectCommand = cmd;
+                        // The connection is already open, so Fill leaves it open and adds this
+                        // month's rows after those of the months before; the using block closes it.
+                        da.Fill(dtDevice);
+                    }
                 }
 
                 if (dtDevice.Rows.Count > 0)
@@ -118,20 +124,26 @@ namespace BelroVan.Controllers
             }
             catch (Exception ex)
             {
-                // Rows filled before a mapping failure remain, so the reply can be a partial list.
+                // Rows of the months read before the failure remain, but the reply is the error.
                 msg = "Error : " + ex.Message;
             }
 
             // On a normal success msg is still null here.
-            if (dtDevice.Rows.Count > 0)
+            if (msg == null && dtDevice.Rows.Count > 0)
             {
                 var response = Request.CreateResponse(HttpStatusCode.OK, LstLeaveAndEvaluation);
                 response.Headers.Add("msg", msg);
                 return response;
             }
+            else if (msg != null)
+            {
+                var response = Request.CreateResponse(HttpStatusCode.InternalServerError, msg);
+                response.Headers.Add("msg", msg);
+                return response;
+            }
             else
             {
-                // An empty range and a failure before Fill share this reply.
+                // An empty range, with no failure, gives this reply.
                 var response = Request.CreateResponse(HttpStatusCode.OK, "No Record Found...");
                 response.Headers.Add("msg", "No Record Found...");
                 return response;
@@ -152,7 +164,7 @@ namespace BelroVan.Controllers
                 return GetAttLogsAfterIndex(AttendanceMonth, AttendanceYear, AttendanceAfterIndex);
             }
 
-            return null;
+            return Request.CreateResponse(HttpStatusCode.Unauthorized);
         }
 
         /// <summary>
@@ -170,8 +182,8 @@ namespace BelroVan.Controllers
                 {
                     int month;
                     int year;
-                    // Only integers reach the table name. Anything else throws and is answered as
-                    // "No Record Found...".
+                    // Only integers reach the table name. Anything else throws and is answered with
+                    // the error.
                     if (!int.TryParse(AttendanceMonth, out month) || !int.TryParse(AttendanceYear, out year))
                     {
                         throw new ArgumentException("Invalid attendance month or year");
@@ -241,9 +253,15 @@ namespace BelroVan.Controllers
                 response.Headers.Add("msg", msg);
                 return response;
             }
+            else if (msg != null)
+            {
+                var response = Request.CreateResponse(HttpStatusCode.InternalServerError, msg);
+                response.Headers.Add("msg", msg);
+                return response;
+            }
             else
             {
-                // No rows and early failures give the same reply.
+                // No rows, with no failure, give this reply.
                 var response = Request.CreateResponse(HttpStatusCode.OK, "No Record Found...");
                 response.Headers.Add("msg", "No Record Found...");
                 return response;

@@ -36,12 +36,12 @@ namespace PrilaRia.Controllers
                 return GetAttendanceLogs(AttendanceMonth, AttendanceYear, AttendanceAfterIndex);
             }
 
-            return null;
+            return Request.CreateResponse(HttpStatusCode.Unauthorized);
         }
 
         /// <summary>
-        /// All failures are caught below and reported in the msg header. The status code is 200 in
-        /// every case.
+        /// All failures are caught below and reported in the msg header. A failure before any row is
+        /// read answers 500 with the error; every other reply is 200.
         /// </summary>
         private HttpResponseMessage GetAttendanceLogs(string AttendanceMonth, string AttendanceYear, string AttendanceAfterIndex)
         {
@@ -55,7 +55,7 @@ namespace PrilaRia.Controllers
                     int month;
                     int year;
                     // Month and year must parse as integers before anything else runs. Otherwise
-                    // the exception is caught and the caller gets the no-record reply.
+                    // the exception is caught and the caller gets the error.
                     if (!int.TryParse(AttendanceMonth, out month) || !int.TryParse(AttendanceYear, out year))
                     {
                         throw new ArgumentException("Invalid attendance month or year");
@@ -134,10 +134,15 @@ namespace PrilaRia.Controllers
                 response.Headers.Add("msg", msg);
                 return response;
             }
+            else if (msg != null)
+            {
+                var response = Request.CreateResponse(HttpStatusCode.InternalServerError, msg);
+                response.Headers.Add("msg", msg);
+                return response;
+            }
             else
             {
-                // An empty month and a failure before Fill both end here with the same text, so
-                // they cannot be told apart.
+                // An empty month, with no failure, ends here.
                 var response = Request.CreateResponse(HttpStatusCode.OK, "No Record Found...");
                 response.Headers.Add("msg", "No Record Found...");
                 return response;
