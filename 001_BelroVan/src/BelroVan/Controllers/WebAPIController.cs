@@ -41,8 +41,8 @@ namespace BelroVan.Controllers
         }
 
         /// <summary>
-        /// Failures are caught and put in the msg header. A failure before any row is read answers
-        /// 500 with the error; every other reply is 200.
+        /// Failures are caught and put in the msg header. Any failure, even after some months were
+        /// read, answers 500 with the error; every other reply is 200.
         /// </summary>
         private HttpResponseMessage GetAttendanceLogs(string StartDate, string EndDate)
         {
