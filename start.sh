@@ -8,7 +8,7 @@ root=$(pwd)
 mkdir -p .run
 dotnet build BelroVan.sln -v q -nologo
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
-dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 14330 .run/devicelogs.db 001_BelroVan/sql/*.sql 002_Business/sql/*.sql "$@" &
-fastcgi-mono-server4 /applications=/:"$root/001_BelroVan/src/PrilaRia" /socket=tcp:127.0.0.1:9000 &
+dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 14330 .run/devicelogs.db BelroVan/sql/*.sql Business/sql/*.sql "$@" &
+fastcgi-mono-server4 /applications=/:"$root/PrilaRia" /socket=tcp:127.0.0.1:9000 &
 nginx -p "$root/" -c host/nginx.conf &
 wait

@@ -24,7 +24,7 @@ namespace Tests
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "BelroVan.sln"))) root = Path.GetDirectoryName(root);
-            var schemas = new[] { "001_BelroVan/sql", "002_Business/sql" }
+            var schemas = new[] { "BelroVan/sql", "Business/sql" }
                 .SelectMany(d => Directory.GetFiles(Path.Combine(root, d), "*.sql").OrderBy(f => f));
             string port = new SqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["str"].ConnectionString).DataSource.Split(',')[1];
             var info = new ProcessStartInfo("dotnet", string.Join(" ", new[] { Path.Combine(root, "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll"), port, db }

@@ -1,6 +1,6 @@
 -- The device-log database that the attendance endpoints read. The device software adds one
 -- punch table per month, DeviceLogs_<month>_<year> (see the README). The attendance app's
--- procedures (002_Business/sql) sign employees in with EmployeeCode and UserPassword.
+-- procedures (Business/sql) sign employees in with EmployeeCode and UserPassword.
 CREATE TABLE [dbo].[Employees] (
     EmployeeId INT IDENTITY(1,1) PRIMARY KEY,
     EmployeeName NVARCHAR(100),
