@@ -46,7 +46,7 @@ namespace BelroVan.Controllers
         /// </summary>
         private HttpResponseMessage GetAttendanceLogs(string StartDate, string EndDate)
         {
-            List<AttendanceLogs> LstLeaveAndEvaluation = new List<AttendanceLogs>();
+            List<AttendanceLogs> LstAtt = new List<AttendanceLogs>();
             DataTable dtDevice = new DataTable();
             string msg = null;
             try
@@ -115,7 +115,7 @@ namespace BelroVan.Controllers
                         AttLog.SerialNumber = drDevice["SerialNumber"].ToString();
                         AttLog.IpAddress = drDevice["IpAddress"].ToString();
                         AttLog.Status = "Success";
-                        LstLeaveAndEvaluation.Add(AttLog);
+                        LstAtt.Add(AttLog);
 
                     }
 
@@ -131,7 +131,7 @@ namespace BelroVan.Controllers
             // On a normal success msg is still null here.
             if (msg == null && dtDevice.Rows.Count > 0)
             {
-                var response = Request.CreateResponse(HttpStatusCode.OK, LstLeaveAndEvaluation);
+                var response = Request.CreateResponse(HttpStatusCode.OK, LstAtt);
                 response.Headers.Add("msg", msg);
                 return response;
             }
@@ -173,7 +173,7 @@ namespace BelroVan.Controllers
         /// </summary>
         private HttpResponseMessage GetAttLogsAfterIndex(string AttendanceMonth, string AttendanceYear, string AttendanceAfterIndex)
         {
-            List<AttendanceLogs> LstLeaveAndEvaluation = new List<AttendanceLogs>();
+            List<AttendanceLogs> LstAtt = new List<AttendanceLogs>();
             DataTable dtDevice = new DataTable();
             string msg = null;
             try
@@ -234,7 +234,7 @@ namespace BelroVan.Controllers
                         AttLog.SerialNumber = drDevice["SerialNumber"].ToString();
                         AttLog.IpAddress = drDevice["IpAddress"].ToString();
                         AttLog.Status = "Success";
-                        LstLeaveAndEvaluation.Add(AttLog);
+                        LstAtt.Add(AttLog);
 
                     }
 
@@ -249,7 +249,7 @@ namespace BelroVan.Controllers
 
             if (dtDevice.Rows.Count > 0)
             {
-                var response = Request.CreateResponse(HttpStatusCode.OK, LstLeaveAndEvaluation);
+                var response = Request.CreateResponse(HttpStatusCode.OK, LstAtt);
                 response.Headers.Add("msg", msg);
                 return response;
             }
