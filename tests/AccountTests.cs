@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Section U of BusinessLogic: tracking-app accounts, passwords and notifications.</summary>
+    /// <summary>BusinessLogic: tracking-app accounts, passwords and notifications.</summary>
     [Collection("db")]
     public class AccountTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Sections A and E of BusinessLogic: the attendance app and field-employee records.</summary>
+    /// <summary>BusinessLogic: the attendance app and field-employee records.</summary>
     [Collection("db")]
     public class AttendanceAppTests
     {

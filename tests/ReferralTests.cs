@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Section R of BusinessLogic: referral, recharge and payments.</summary>
+    /// <summary>BusinessLogic: referral, recharge and payments.</summary>
     [Collection("db")]
     public class ReferralTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Section S of BusinessLogic: the school app.</summary>
+    /// <summary>BusinessLogic: the school app.</summary>
     [Collection("db")]
     public class SchoolAppTests
     {

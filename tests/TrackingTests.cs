@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Section G of BusinessLogic: tracking groups, safe zones, locations and battery.</summary>
+    /// <summary>BusinessLogic: tracking groups, safe zones, locations and battery.</summary>
     [Collection("db")]
     public class TrackingTests
     {

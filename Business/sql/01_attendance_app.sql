@@ -1,4 +1,4 @@
--- A. Attendance app (dbo). Employees is the site's table (BelroVan/sql/DeviceLogs.sql).
+-- Attendance app (dbo). Employees is the site's table (BelroVan/sql/DeviceLogs.sql).
 CREATE TABLE [dbo].[OfficeLocations] (
     LocationID INT IDENTITY(1,1) PRIMARY KEY,
     CompanyID INT,

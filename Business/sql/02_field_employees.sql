@@ -1,4 +1,4 @@
--- E. Field-employee records (mobileapp). Employees is the site's table (BelroVan/sql).
+-- Field-employee records (mobileapp). Employees is the site's table (BelroVan/sql).
 CREATE TABLE [mobileapp].[SmsTemplates] (
     TemplateId INT IDENTITY(1,1) PRIMARY KEY,
     CompanyId INT,

@@ -1,4 +1,4 @@
--- S. School app: students, buses and transport, activities, exams, study material, app version,
+-- School app: students, buses and transport, activities, exams, study material, app version,
 -- SMS, device registration (mobileapp and Transport).
 CREATE TABLE [mobileapp].[Schools] (
     SchoolId INT IDENTITY(1,1) PRIMARY KEY,

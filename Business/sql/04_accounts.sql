@@ -1,4 +1,4 @@
--- U. Tracking-app accounts: sign-up, logins, profiles, passwords and OTP, photos, notification
+-- Tracking-app accounts: sign-up, logins, profiles, passwords and OTP, photos, notification
 -- devices and records, important information (mobileapp). Users holds admins (userRole 'Admin',
 -- AdminId = own UserId), the users of their groups ('User') and their children ('Child').
 CREATE TABLE [mobileapp].[Users] (

@@ -1,4 +1,4 @@
--- G. Tracking groups, safe zones, locations and battery (mobileapp).
+-- Tracking groups, safe zones, locations and battery (mobileapp).
 CREATE TABLE [mobileapp].[TrackingGroups] (
     TrackingGroupId INT IDENTITY(1,1) PRIMARY KEY,
     CompanyId INT,

@@ -1,4 +1,4 @@
--- R. Referral, recharge and payments (mobileapp). The users are those of 04_accounts.sql.
+-- Referral, recharge and payments (mobileapp). The users are those of 04_accounts.sql.
 CREATE TABLE [mobileapp].[ChildRecharges] (
     RechargeId INT IDENTITY(1,1) PRIMARY KEY,
     TransectionID NVARCHAR(100),
